@@ -191,8 +191,10 @@ public class VehicleBot : MonoBehaviour
         if (distanceToPlayer >= 110f)
         {
             // The game manager's pursuer count must drop before the car is removed. Destroy takes
-            // effect at the end of the frame, so the rest of this step still runs.
+            // effect at the end of the frame, so the rest of this step still runs; deactivating the
+            // car keeps later physics steps of the same frame from counting it again.
             GameObject.Find("/gamemanager").GetComponent<gamemanagerscript>().nbrpolice -= 1;
+            gameObject.SetActive(false);
             Destroy(gameObject);
         }
 

@@ -183,7 +183,9 @@ public class RaceTests {
 		play.frames(1);
 		Assert.NotNull(GameObject.Find("/policebot"));
 		car.transform.position = new Vector3(4, 0, 102);
-		play.frames(2);
+		// A slow frame of two physics steps, then one more frame.
+		Host.Frame(2);
+		play.frames(1);
 		Assert.Null(GameObject.Find("/policebot"));
 		Assert.Equal(0, manager.nbrpolice);
 	}

@@ -27,16 +27,19 @@ namespace UnityEngine
 			return prefab;
 		}
 
-		public static void Frame() {
+		// A slow frame runs several physics steps before the rest of the frame.
+		public static void Frame(int physicsSteps = 1) {
 			List<Component> components = GameObject.scene.Where(o => o.active).SelectMany(o => o.components).ToList();
 			foreach (Component c in components.Where(c => !c.started)) {
 				c.started = true;
 				GameObject.Send(c, "Start");
 			}
-			Run(components, "FixedUpdate");
-			// The physics: each body moves by its velocity, and no more.
-			foreach (Rigidbody body in components.OfType<Rigidbody>())
-				body.transform.position += body.velocity * Time.deltaTime;
+			for (int i = 0; i < physicsSteps; i++) {
+				Run(components, "FixedUpdate");
+				// The physics: each body moves by its velocity, and no more.
+				foreach (Rigidbody body in components.OfType<Rigidbody>())
+					body.transform.position += body.velocity * Time.deltaTime;
+			}
 			Run(components, "Update");
 			Run(components, "LateUpdate");
 			foreach (AudioSource sound in components.OfType<AudioSource>()) sound.isPlaying = false;
