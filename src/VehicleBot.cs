@@ -99,7 +99,7 @@ public class VehicleBot : MonoBehaviour
         WheelCollider col = (WheelCollider)wheelCol.AddComponent(typeof(WheelCollider));
         col.transform.localScale = wheel.localScale;
         col.radius = wheel.GetComponent<WheelCollider> ().radius;
-        Destroy(wheel.transform.GetComponent<WheelCollider>());
+        Destroy(wheel.GetComponent<WheelCollider>());
         comp.wheel = wheel;
         comp.collider = wheelCol.GetComponent<WheelCollider>();
         comp.drive = drive;
@@ -167,8 +167,7 @@ public class VehicleBot : MonoBehaviour
         
         // Faces the player on spawn, ignoring height difference.
         Vector3 worldTarget = new Vector3(targetplayer.position.x - transform.position.x, 0, targetplayer.position.z - transform.position.z);
-        Quaternion lookRotation2 = Quaternion.LookRotation(worldTarget, Vector3.up);
-        transform.rotation = lookRotation2;
+        transform.rotation = Quaternion.LookRotation(worldTarget, Vector3.up);
     }
 
     void FixedUpdate()
@@ -201,7 +200,7 @@ public class VehicleBot : MonoBehaviour
         // Aims slightly past the player, offset by distance / 100 on both x and z. Example: 50
         // units away gives an offset of 0.5.
         Vector3 worldTarget = new Vector3(targetplayer.position.x + (distanceToPlayer / 100) - transform.position.x, 0, targetplayer.position.z + (distanceToPlayer / 100) - transform.position.z);
-        Quaternion lookRotation2 = Quaternion.LookRotation(worldTarget, Vector3.up);
+        Quaternion lookRotation = Quaternion.LookRotation(worldTarget, Vector3.up);
         // A maxgear of -30 means reversing after a crash. Full forward gear returns once more than
         // 10 units away.
         if (distanceToPlayer > 10f && carSetting.maxgear == -30)
@@ -213,11 +212,11 @@ public class VehicleBot : MonoBehaviour
         // beyond 30 units.
         if (distanceToPlayer <= 30)
         {
-            transform.rotation = Quaternion.RotateTowards(transform.rotation, lookRotation2, speed * 0.01f);
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, lookRotation, speed * 0.01f);
         }
         else
         {
-            transform.rotation = Quaternion.RotateTowards(transform.rotation, lookRotation2, speed * 0.01f + 10);
+            transform.rotation = Quaternion.RotateTowards(transform.rotation, lookRotation, speed * 0.01f + 10);
         }
 
         // The flag makes SetActive run only when the 30-unit threshold is crossed.
@@ -265,8 +264,7 @@ public class VehicleBot : MonoBehaviour
                 }
                 else if (((speed < (targetplayerscript.speed + (maxspeed / 20)) && speed < maxspeed) || (distanceToPlayer > 30 && speed < maxspeed)) || (speed < (maxspeed / 20)))
                 {
-                    float v = col.motorTorque;
-                    col.motorTorque = (v * 0.9f) + (newTorque * 0.1f);
+                    col.motorTorque = (col.motorTorque * 0.9f) + (newTorque * 0.1f);
                 }
                 else
                 {
