@@ -28,19 +28,19 @@ public static class ScreenPlacementExtension
 		
 	public static void ScreenPlacement (this Transform target, ScreenPosition position) 
 	{
-		DoScreenPlacement (target.transform, position, Vector2.zero, Camera.main);
+		DoScreenPlacement (target, position, Vector2.zero, Camera.main);
 	}
 	public static void ScreenPlacement (this Transform target, ScreenPosition position, Camera renderingCamera) 
 	{
-		DoScreenPlacement (target.transform, position, Vector2.zero, renderingCamera);
+		DoScreenPlacement (target, position, Vector2.zero, renderingCamera);
 	}
 	public static void ScreenPlacement (this Transform target, ScreenPosition position, Vector2 pixelsFromEdge) 
 	{
-		DoScreenPlacement (target.transform, position, pixelsFromEdge, Camera.main);
+		DoScreenPlacement (target, position, pixelsFromEdge, Camera.main);
 	}
 	public static void ScreenPlacement (this Transform target, ScreenPosition position, Vector2 pixelsFromEdge, Camera renderingCamera) 
 	{
-		DoScreenPlacement (target.transform, position, pixelsFromEdge, renderingCamera);
+		DoScreenPlacement (target, position, pixelsFromEdge, renderingCamera);
 	}
 
 	/// <summary>
@@ -88,6 +88,6 @@ public static class ScreenPlacementExtension
 				placement = renderingCamera.ScreenToWorldPoint (new Vector3 (Screen.width - pixelsFromEdge.x, (pixelsFromEdge.y), zDistance));
 				break;
 		}
-		target.transform.position = placement;
+		target.position = placement;
 	}
 }
